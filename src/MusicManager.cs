@@ -1,0 +1,47 @@
+using UnityEngine;
+
+public class MusicManager : MonoBehaviour {
+
+    AudioSource source;
+    public AudioClip[] levelMusic;
+
+    private static MusicManager instance = null;
+
+
+	void Awake () 
+	{
+	    // The first instance persists across scenes, and later copies destroy themselves so music
+	    // never doubles.
+	    if(instance == null)
+        {
+            DontDestroyOnLoad(this.gameObject);
+            instance = this;
+            source = GetComponent<AudioSource>();
+        }
+
+        else
+        {
+            Destroy(this.gameObject);
+        }
+	}
+
+	// Use this for initialization
+	void Start () {
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+
+
+    void OnLevelWasLoaded(int level)
+    {
+        source.Stop();
+        // Indexed by build index, so levelMusic needs one clip per scene.
+        source.clip = levelMusic[level];
+        source.Play();
+    }
+}
