@@ -70,6 +70,11 @@ public class Flame : MonoBehaviour
             Invoke("ReloadScene", 5);
             PlayerPrefs.SetInt("Spawn", 1);
         }
+
+        else if (col.tag == "AntorchaInvisible")
+        {
+            col.gameObject.GetComponent<AntorchaInvisible>().BurnInv(color);
+        }
     }
 
     public void SetFlame(FlameColors color)
