@@ -35,7 +35,7 @@ public static class Game
         Report();
     }
 
-    // One command a line; each but show runs the loop, then reports.
+    // One command a line; each but show and prefs runs the loop, then reports.
     public static void Do(string line)
     {
         string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -55,7 +55,7 @@ public static class Game
                 Host.Frame();
                 break;
             case "button":
-                MenuSelect menu = GameObject.Find("Menu").GetComponent<MenuSelect>();
+                MenuSelect menu = Find("Menu").GetComponent<MenuSelect>();
                 typeof(MenuSelect).GetMethod(w[1]).Invoke(menu, w.Skip(2).Select(a => (object)int.Parse(a)).ToArray());
                 Host.Frame();
                 break;
@@ -65,8 +65,11 @@ public static class Game
             case "show":
                 Show(Find(w[1]));
                 return;
+            case "prefs":
+                Console.WriteLine(w[1] + " = " + PlayerPrefs.GetInt(w[1]));
+                return;
             default:
-                Console.WriteLine("commands: key N, click, touch A B, part A B, button Method [N], wait S, show Name");
+                Console.WriteLine("commands: key N, click, touch A B, part A B, button Method [N], wait S, show Name, prefs Key");
                 return;
         }
         Report();
