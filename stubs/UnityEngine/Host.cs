@@ -61,9 +61,9 @@ namespace UnityEngine
             routines.Add(r);
         }
 
-        static List<MonoBehaviour> Scripts(IEnumerable<GameObject> within)
+        internal static List<T> Active<T>(IEnumerable<GameObject> within)
         {
-            return within.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+            return within.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().ToList();
         }
 
         public static void Frame(float step = 1 / 60f)
@@ -71,15 +71,15 @@ namespace UnityEngine
             frame++;
             time += step;
             Time.deltaTime = step;
-            foreach (MonoBehaviour b in Scripts(objects))
+            foreach (MonoBehaviour b in Active<MonoBehaviour>(objects))
                 if (!b.awoken)
                     Wake(b);
-            foreach (MonoBehaviour b in Scripts(objects).Where(b => b.enabled && !b.started))
+            foreach (MonoBehaviour b in Active<MonoBehaviour>(objects).Where(b => b.enabled && !b.started))
             {
                 b.started = true;
                 Send(b, "Start");
             }
-            foreach (MonoBehaviour b in Scripts(objects).Where(b => b.enabled && b.started))
+            foreach (MonoBehaviour b in Active<MonoBehaviour>(objects).Where(b => b.enabled && b.started))
                 Send(b, "Update");
             foreach (Routine r in routines.ToArray())
             {
@@ -88,10 +88,10 @@ namespace UnityEngine
                 else if (r.frame < frame && time >= r.at - 1e-4)
                     Resume(r);
             }
-            foreach (Animator a in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Animator>())
+            foreach (Animator a in Active<Animator>(objects))
                 a.time += step * a.speed;
             GUI.drawn.Clear();
-            foreach (MonoBehaviour b in Scripts(objects).Where(b => b.enabled && b.started))
+            foreach (MonoBehaviour b in Active<MonoBehaviour>(objects).Where(b => b.enabled && b.started))
                 Send(b, "OnGUI");
             Input.released.Clear();
             Input.clicked = false;
@@ -110,9 +110,9 @@ namespace UnityEngine
             if (ca == null || cb == null || !ca.enabled || !cb.enabled || !a.activeInHierarchy || !b.activeInHierarchy)
                 return;
             string message = enter ? "OnTriggerEnter" : "OnTriggerExit";
-            foreach (MonoBehaviour s in Scripts(new[] { a }))
+            foreach (MonoBehaviour s in Active<MonoBehaviour>(new[] { a }))
                 Send(s, message, cb);
-            foreach (MonoBehaviour s in Scripts(new[] { b }))
+            foreach (MonoBehaviour s in Active<MonoBehaviour>(new[] { b }))
                 Send(s, message, ca);
         }
     }
@@ -127,7 +127,7 @@ namespace UnityEngine
                 Object.Destroy(o);
             Host.levels[index]();
             loadedLevel = index;
-            foreach (MonoBehaviour b in Host.objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList())
+            foreach (MonoBehaviour b in Host.Active<MonoBehaviour>(Host.objects))
                 Host.Send(b, "OnLevelWasLoaded", index);
         }
 
