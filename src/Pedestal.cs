@@ -13,14 +13,13 @@ public class Pedestal : MonoBehaviour
 	bool run, encendido;
 	float alturaOriginal;
     /// <summary>
-    /// Static, so answers from every pedestal gather in one list that outlives scene loads.
+    /// Static, so answers from every pedestal gather in one list, begun anew when a scene's pedestals wake.
     /// </summary>
     static List<bool> respuestas;
 
     void Awake()
     {
-        if (respuestas == null)
-            respuestas = new List<bool>();
+        respuestas = new List<bool>();
     }
 
 	void Start () 

@@ -18,7 +18,6 @@ public class JobTests
         foreach (FieldInfo f in typeof(Game_Variebles).GetFields())
             f.SetValue(null, f.FieldType == typeof(bool) ? false : 0f);
         Game_Variebles.tcolor1 = 1;
-        typeof(Pedestal).GetField("respuestas", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         Host.quit = false;
         Game.Start(level);
     }
@@ -173,6 +172,8 @@ public class JobTests
     public void TwoCorrectPedestalsRiseAndPlayTheSound()
     {
         Fresh(1);
+        Hit("Pedestal3", 1);
+        Application.LoadLevel(1);
         Hit("Pedestal1", 1);
         Hit("Pedestal2", 1);
         Assert.True(Find("PedestalFlame2").activeSelf);
