@@ -39,6 +39,9 @@ public class MusicManager : MonoBehaviour {
 
     void OnLevelWasLoaded(int level)
     {
+        // A copy still waiting for its Destroy has no source and leaves the music to the first instance.
+        if (instance != this)
+            return;
         source.Stop();
         // Indexed by build index, so levelMusic needs one clip per scene.
         source.clip = levelMusic[level];
