@@ -56,9 +56,9 @@ public class Flame : MonoBehaviour
 
         else if(col.tag == "WoodFire")
         {
-            // flamas[3] follows the Purple slot. The scene reloads after five seconds, and Spawn
+            // A wood fire takes the purple flame. The scene reloads after five seconds, and Spawn
             // records which wood fire was lit (0 or 1).
-            Instantiate(flamas[3], col.transform.position, col.transform.rotation);
+            Instantiate(flamas[(int)FlameColors.Purple], col.transform.position, col.transform.rotation);
             Invoke("ReloadScene", 5);
             PlayerPrefs.SetInt("Spawn", 0);
             
@@ -66,7 +66,7 @@ public class Flame : MonoBehaviour
 
             else if (col.tag == "WoodFire2")
         {
-            Instantiate(flamas[3], col.transform.position, col.transform.rotation);
+            Instantiate(flamas[(int)FlameColors.Purple], col.transform.position, col.transform.rotation);
             Invoke("ReloadScene", 5);
             PlayerPrefs.SetInt("Spawn", 1);
         }
