@@ -1,5 +1,5 @@
-// One test a job of shared/jobs.md, then the rules they rest on, through the example's levels and the
-// stand-in's loop. The engine's state is static, so the tests run one at a time.
+// One test for each thing the game does, then the rules they rest on, through the example's levels
+// and the stand-in's loop. The engine's state is static, so the tests run one at a time.
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -8,7 +8,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class GameTests
 {
     // A freshly built level, with the game's static state as at launch.
     static void Fresh(int level)
